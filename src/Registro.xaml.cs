@@ -48,7 +48,7 @@ namespace Launcher
                 return;
             }
 
-            if (ReCaptchaTextBlock.Text != captchaTexto)
+            if (ReCaptchaInputTextBox.Text != captchaTexto)
             {
                 MessageBox.Show(StringTable.GetText73(), StringTable.GetText71(), MessageBoxButton.OK, MessageBoxImage.Error);
                 return;
