@@ -94,7 +94,7 @@ namespace Launcher
                                 return;
                             }
 
-                            if (emailAtual != NovoEmailTextBox.Text)
+                            if (emailAtual != EmailAtualTextBox.Text)
                             {
                                 MessageBox.Show(StringTable.GetText28());
                                 return;
@@ -108,7 +108,7 @@ namespace Launcher
                                 return;
                             }
 
-                            string personalIdSubstituido = NovoPersonalIdTextBox.Text;
+                            string personalIdSubstituido = PersonalIdAntigoTextBox.Text;
                             if (personalIdBanco.Substring(6, 7) != personalIdSubstituido)
                             {
                                 MessageBox.Show(StringTable.GetText33());
