@@ -106,7 +106,7 @@ namespace Launcher
 
         private void ProcessVipPurchase(int days)
         {
-            int amountPaid = days switch { 7 => 7, 14 => 14, _ => 30 };
+            int amountPaid = days switch { 7 => 500, 14 => 1000, _ => 1500 };
 
             using (SqlConnection conexao = ConnectionManager.GetConnection())
             {
@@ -154,7 +154,7 @@ namespace Launcher
 
                     // Inserir ou atualizar vip e enddate na MEMB_STAT
                     string sqlVip = currentVip == 0
-                        ? @"INSERT INTO dbo.MEMB_STAT (MemB___id, vip, enddate) 
+                        ? @"INSERT INTO dbo.MEMB_STAT (MemB___id, vip, EnddateVIP) 
                        VALUES (@usr, 1, DATEADD(DAY, @Days, GETDATE()))"
                         : @"UPDATE dbo.MEMB_STAT 
                        SET vip = vip + 1, 
