@@ -35,7 +35,7 @@ namespace Launcher
                         {
                             PerguntaSecretaTextBox.Text = reader[StringTable.GetText16()].ToString();
                             string personalId = reader[StringTable.GetText17()].ToString();
-                            if (personalId.Length > 11)
+                            if (personalId.Length > 12)
                                 NovoPersonalIdTextBox.Text = personalId.Substring(6, 7);
                             else
                                 NovoPersonalIdTextBox.Text = personalId;
@@ -109,7 +109,7 @@ namespace Launcher
                             }
 
                             string personalIdSubstituido = PersonalIdAntigoTextBox.Text;
-                            if (personalIdBanco.Substring(6, 7) != personalIdSubstituido)
+                            if ((personalIdBanco.Length > 12 ? personalIdBanco.Substring(6, 7) : personalIdBanco) != personalIdSubstituido)
                             {
                                 MessageBox.Show(StringTable.GetText33());
                                 return;
