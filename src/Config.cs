@@ -80,8 +80,8 @@ public partial class Config : Window
     private void btnSalvar_Click(object sender, RoutedEventArgs e)
     {
         // The saved value is the index of the shown text within resolutions.
-        int selectedResolutionIndex = Array.IndexOf(resolutions, cmbResolucao.SelectedItem.ToString());
-        string selectedLanguageValue = Array.Find(languages, l => l.Item1 == cmbIdioma.SelectedItem.ToString()).Item2;
+        int selectedResolutionIndex = Array.IndexOf(resolutions, cmbResolucao.SelectedItem?.ToString() ?? resolutions[0]);
+        string selectedLanguageValue = Array.Find(languages, l => l.Item1 == cmbIdioma.SelectedItem?.ToString()).Item2 ?? StringTable.GetText180();
 
         // CreateSubKey opens the key, creating it first if absent.
         using (RegistryKey key = Registry.CurrentUser.CreateSubKey(StringTable.GetText185()))
