@@ -164,6 +164,7 @@ namespace Launcher
                             }
                             else
                             {
+                                Directory.CreateDirectory(Path.GetDirectoryName(entryFilePath));
                                 if (!File.Exists(entryFilePath))
                                     using (var inputStream  = entry.Open())
                                     using (var outputStream = new FileStream(entryFilePath, FileMode.Create, FileAccess.Write))
