@@ -110,8 +110,12 @@ namespace Launcher
                 using (var fileStream = new FileStream(fullDownloadPath, FileMode.Create, FileAccess.Write))
                     await request.DownloadAsync(fileStream);
 
+                if (!await ExtractFileAsync(fullDownloadPath, rootPath))
+                {
+                    DownloadButton.IsEnabled = true;
+                    return;
+                }
                 await SimulateInstallationAsync();
-                await ExtractFileAsync(fullDownloadPath, rootPath);
 
                 Close();
                 Process.Start(StringTable.GetText291());
@@ -119,6 +123,7 @@ namespace Launcher
             catch (Exception ex)
             {
                 MessageBox.Show(StringTable.GetText292() + ex.Message);
+                DownloadButton.IsEnabled = true;
             }
         }
 
@@ -137,14 +142,14 @@ namespace Launcher
             UpdateConfigurationFile();
         }
 
-        private async Task ExtractFileAsync(string zipFilePath, string extractPath)
+        private async Task<bool> ExtractFileAsync(string zipFilePath, string extractPath)
         {
             try
             {
                 if (!File.Exists(zipFilePath))
                 {
                     MessageBox.Show(StringTable.GetText285());
-                    return;
+                    return false;
                 }
 
                 await Task.Run(() =>
@@ -175,10 +180,12 @@ namespace Launcher
                 });
 
                 File.Delete(zipFilePath);
+                return true;
             }
             catch (Exception ex)
             {
                 MessageBox.Show(StringTable.GetText286() + ex.Message);
+                return false;
             }
         }
 
