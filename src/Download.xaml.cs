@@ -111,10 +111,7 @@ namespace Launcher
                     await request.DownloadAsync(fileStream);
 
                 if (!await ExtractFileAsync(fullDownloadPath, rootPath))
-                {
-                    DownloadButton.IsEnabled = true;
                     return;
-                }
                 await SimulateInstallationAsync();
 
                 Close();
@@ -123,6 +120,9 @@ namespace Launcher
             catch (Exception ex)
             {
                 MessageBox.Show(StringTable.GetText292() + ex.Message);
+            }
+            finally
+            {
                 DownloadButton.IsEnabled = true;
             }
         }
