@@ -1,9 +1,6 @@
 using System;
-using System.CodeDom.Compiler;
 using System.Data.SqlClient;
-using System.Runtime.CompilerServices;
 using System.Windows;
-using System.Windows.Interop;
 using App.Strings;
 
 namespace Launcher
