@@ -13,9 +13,9 @@ public partial class Config : Window
     /// </summary>
     private readonly string[] resolutions = new[] { StringTable.GetText170(), StringTable.GetText171(), StringTable.GetText172(), StringTable.GetText173(), StringTable.GetText174(), StringTable.GetText175(), StringTable.GetText176(), StringTable.GetText177(), StringTable.GetText178() };
     /// <summary>
-    /// Item1 is the text shown in the list and Item2 is the value stored in the registry.
+    /// Text is shown in the list and Value is stored in the registry.
     /// </summary>
-    private readonly (string Item1, string Item2)[] languages = new[]
+    private readonly (string Text, string Value)[] languages = new[]
     {
         (StringTable.GetText179(), StringTable.GetText180()),
         (StringTable.GetText181(), StringTable.GetText182()),
@@ -43,9 +43,9 @@ public partial class Config : Window
     private void PopulateIdiomaComboBox()
     {
         cmbIdioma.Items.Clear();
-        foreach (var (Item1, _) in languages)
+        foreach (var (text, _) in languages)
         {
-            cmbIdioma.Items.Add(Item1);
+            cmbIdioma.Items.Add(text);
         }
     }
 
@@ -67,7 +67,7 @@ public partial class Config : Window
                 string languageValue = (string)key.GetValue(StringTable.GetText187(), StringTable.GetText180());
                 // If the stored value matches no entry, Find returns the default tuple and nothing
                 // is selected.
-                cmbIdioma.SelectedItem = Array.Find(languages, l => l.Item2 == languageValue).Item1;
+                cmbIdioma.SelectedItem = Array.Find(languages, l => l.Value == languageValue).Text;
 
                 // Flags are stored as 1 or 0; a missing value leaves the box unchecked.
                 chkSound.IsChecked = Convert.ToBoolean((int)key.GetValue(StringTable.GetText188(), 0));
@@ -81,7 +81,7 @@ public partial class Config : Window
     {
         // The saved value is the index of the shown text within resolutions.
         int selectedResolutionIndex = Array.IndexOf(resolutions, cmbResolucao.SelectedItem?.ToString() ?? resolutions[0]);
-        string selectedLanguageValue = Array.Find(languages, l => l.Item1 == cmbIdioma.SelectedItem?.ToString()).Item2 ?? StringTable.GetText180();
+        string selectedLanguageValue = Array.Find(languages, l => l.Text == cmbIdioma.SelectedItem?.ToString()).Value ?? StringTable.GetText180();
 
         // CreateSubKey opens the key, creating it first if absent.
         using (RegistryKey key = Registry.CurrentUser.CreateSubKey(StringTable.GetText185()))
