@@ -57,7 +57,7 @@ namespace Launcher
                 string novoEmail     = NovoEmailTextBox.Text;
                 string novoPersonalId    = NovoPersonalIdTextBox.Text;
                 string respostaSecreta   = RespostaSecretaPasswordBox.Password;
-                string pinHash          = StringTable.GetText19() + novoPersonalId + StringTable.GetText20();
+                string novoPersonalIdGravado = StringTable.GetText19() + novoPersonalId + StringTable.GetText20();
 
                 using (SqlCommand selectCmd = new SqlCommand(StringTable.GetText21(), conn))
                 {
@@ -116,7 +116,7 @@ namespace Launcher
                             {
                                 updateCmd.Parameters.AddWithValue(StringTable.GetText35(), NomeTextBox.Text);
                                 updateCmd.Parameters.AddWithValue(StringTable.GetText36(), novoEmail);
-                                updateCmd.Parameters.AddWithValue(StringTable.GetText37(), pinHash);
+                                updateCmd.Parameters.AddWithValue(StringTable.GetText37(), novoPersonalIdGravado);
                                 updateCmd.Parameters.AddWithValue(StringTable.GetText38(), respostaSecreta);
                                 updateCmd.Parameters.AddWithValue(StringTable.GetText39(), novaSenha);
                                 updateCmd.Parameters.AddWithValue(StringTable.GetText15(), membId);
