@@ -22,11 +22,11 @@ public partial class Doacao : Window
         return userId;
     }
 
-    public Doacao(string b)
+    public Doacao(string userId)
     {
         InitializeComponent();
-        userId = b;
-        sharedUserId = b;
+        this.userId = userId;
+        sharedUserId = userId;
     }
 
     private void btnUserPanel2_Click(object sender, RoutedEventArgs e)
