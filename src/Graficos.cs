@@ -134,7 +134,7 @@ public partial class Graficos : Window
         // The file is truncated and rewritten in full, so only the lines written below remain.
         using (StreamWriter writer = new StreamWriter(iniFilePath))
         {
-            // This line and the one at 339 are written as they stand and carry no slider value.
+            // This line and GetText228 below are written as they stand and carry no slider value.
             writer.WriteLine(StringTable.GetText225());
             // string.Format uses the current culture, the same culture LoadSettings parses with,
             // so values read back on the same machine. Example: 0.75 becomes "0,75" under a
